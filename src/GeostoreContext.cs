@@ -26,6 +26,8 @@ public class GeostoreContext : DbContext
 
     public virtual DbSet<Entities.FollowItem> FollowItems { get; set; }
 
+    public virtual DbSet<Entities.FollowItemO> FollowItemOs { get; set; }
+
     public virtual DbSet<Entities.FollowResume> FollowResumes { get; set; }
 
     public virtual DbSet<Entities.FollowResumeRequest> FollowResumeRequests { get; set; }
