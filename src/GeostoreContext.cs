@@ -84,7 +84,7 @@ public class GeostoreContext : DbContext
             // Keyless and mapped to no view, so this type is only usable through raw SQL such as
             // the stored procedure call below.
             eb.HasNoKey();
-            eb.ToView((string?) null);
+            eb.ToView(null);
 
             // Column names must match the procedure's result set exactly, or materialization
             // fails.
